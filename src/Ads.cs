@@ -60,7 +60,7 @@ public class Ads : MonoBehaviour
 
 	//AdMob keys
 	private string admobAndroidBanner = "YOUR_ADMOB_ANDROID_BANNER_ID";
-	private string admobAndroidInter = "YOUR_ADMOB_ANDROID_INTERSTITIAL_ID";
+	internal string admobAndroidInter = "YOUR_ADMOB_ANDROID_INTERSTITIAL_ID";
 
 	//IDs
 
