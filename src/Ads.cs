@@ -72,6 +72,7 @@ public class Ads : MonoBehaviour
 	
 	IEnumerator Start ()
 		{
+		_startTime = Time.timeSinceLevelLoad;
 
 		Chartboost.cacheMoreApps(CBLocation.Default);
         
@@ -109,8 +110,6 @@ public class Ads : MonoBehaviour
 		// s at 1 s steps is about 15 checks.
 		while(!Advertisement.isReady())
 			{
-			// _startTime is never assigned, so it stays 0 and the timeout is measured from the
-			// level load rather than from when Start began.
 			if (Time.timeSinceLevelLoad - _startTime > timeout)
 					{
 					Debug.LogWarning("Unity Ads failed to initialize in a timely manner. Ad will not be shown on load.");

@@ -8,12 +8,16 @@ using Xunit;
 public class AdsTests
 {
 	static readonly List<string> started;
+	static readonly float waitedUntil;
 
 	static AdsTests()
 	{
+		// a manager first asked for 100 s into a level, with Unity Ads never ready
+		Time.timeSinceLevelLoad = 100;
 		Advertisement.isSupported = false;
 		Engine.start(Ads.Instance);
 		started = new List<string>(Debug.lines);
+		waitedUntil = Time.timeSinceLevelLoad;
 	}
 
 	public AdsTests()
@@ -44,6 +48,13 @@ public class AdsTests
 		Assert.Contains(started, line => line.Contains(".sendNotification(") && line.EndsWith(", 172800)"));
 		Assert.Contains("AdMob banner YOUR_ADMOB_ANDROID_BANNER_ID smartBanner BottomCenter", started);
 		Assert.Contains("PlayHaven init YOUR_PLAYHAVEN_ANDROID_TOKEN", started);
+	}
+
+	[Fact]
+	public void startWaitsTheFullTimeoutFromItsOwnBeginning()
+	{
+		Assert.Equal(116f, waitedUntil);
+		Assert.Equal("Warning: Unity Ads failed to initialize in a timely manner. Ad will not be shown on load.", started[^1]);
 	}
 
 	[Fact]
