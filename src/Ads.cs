@@ -101,6 +101,7 @@ public class Ads : MonoBehaviour
 		AdMobAndroidManager.interstitialLeavingApplicationEvent += interstitialLeavingApplicationEvent;
 		AdMobAndroidManager.interstitialPresentingScreenEvent += interstitialPresentingScreenEvent;
 		AdMobAndroidManager.interstitialReceivedAdEvent += interstitialReceivedAdEvent;
+		Playhaven.contentRequestFailedEvent += contentRequestFailedEvent;
 
 		AdMobAndroid.createBanner(admobAndroidBanner, AdMobAndroidAd.smartBanner, AdMobAdPlacement.BottomCenter);
 

@@ -25,6 +25,7 @@ public class AdsTests
 		Debug.lines.Clear();
 		Advertisement.result = ShowResult.Finished;
 		AdMobAndroid.interstitialError = null;
+		Playhaven.contentError = null;
 	}
 
 	[Fact]
@@ -101,5 +102,14 @@ public class AdsTests
 		AdMobAndroid.interstitialError = "No fill";
 		Ads.Instance.showAdmob();
 		Assert.Equal(["AdMob interstitial requested YOUR_ADMOB_ANDROID_INTERSTITIAL_ID", "interstitialFailedToReceiveAdEvent: No fill", "Chartboost interstitial at Default"], Debug.lines);
+	}
+
+	[Fact]
+	public void failedPlayhavenRequestFallsBackToChartboost()
+	{
+		Ads.Instance.showPlayhaven();
+		Playhaven.contentError = "No content";
+		Ads.Instance.showPlayhaven();
+		Assert.Equal(["PlayHaven content request main_menu", "PlayHaven content request main_menu", "Chartboost interstitial at Default"], Debug.lines);
 	}
 }
