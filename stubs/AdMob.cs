@@ -9,7 +9,7 @@ public enum AdMobAdPlacement { BottomCenter }
 
 public static class AdMobAndroidManager
 {
-#pragma warning disable 67 // banner events: no banner loads here
+#pragma warning disable 67 // the events nothing raises here
 	public static event Action dismissingScreenEvent, leavingApplicationEvent, presentingScreenEvent, receivedAdEvent,
 		interstitialDismissingScreenEvent, interstitialLeavingApplicationEvent, interstitialPresentingScreenEvent, interstitialReceivedAdEvent;
 	public static event Action<string> failedToReceiveAdEvent, interstitialFailedToReceiveAdEvent;
