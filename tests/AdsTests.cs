@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ChartboostSDK;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
