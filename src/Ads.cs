@@ -85,8 +85,8 @@ public class Ads : MonoBehaviour
             Advertisement.Initialize(UnityAndroidAdID, false);
         }
         //start notifications
-        AndroidJavaObject ajc = new AndroidJavaObject(
-        "com.zeljkosassets.notifications.Notifier");
+        using (AndroidJavaClass ajc = new AndroidJavaClass(
+        "com.zeljkosassets.notifications.Notifier"))
         // The last argument is the delay in seconds: 172800 is 48 hours.
         ajc.CallStatic("sendNotification", new object[] { "Rider Run 3D", "Rider Run 3D", "Love Rider Run. Let's Play Rider Run 3D ", 172800 });
         Chartboost.cacheMoreApps(CBLocation.Default);

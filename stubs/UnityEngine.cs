@@ -67,11 +67,13 @@ namespace UnityEngine
 		public static void LogWarning(object message) { Log("Warning: " + message); }
 	}
 
-	// Stands in for the Java bridge; here it reaches the Android notification plug-in only, and logs the call.
-	public class AndroidJavaObject
+	// Stands in for the Java bridge; here it reaches the Android notification plug-in only, and logs the call and the release.
+	public class AndroidJavaClass : IDisposable
 	{
 		readonly string className;
-		public AndroidJavaObject(string className) { this.className = className; }
+		public AndroidJavaClass(string className) { this.className = className; }
+
+		public void Dispose() { Debug.Log(className + " released"); }
 
 		public void CallStatic(string methodName, params object[] args)
 		{

@@ -46,6 +46,7 @@ public class AdsTests
 	{
 		Assert.DoesNotContain(started, line => line.StartsWith("Unity Ads initialized"));
 		Assert.Contains(started, line => line.Contains(".sendNotification(") && line.EndsWith(", 172800)"));
+		Assert.Contains(started, line => line.EndsWith(".Notifier released"));
 		Assert.Contains("AdMob banner YOUR_ADMOB_ANDROID_BANNER_ID smartBanner BottomCenter", started);
 		Assert.Contains("PlayHaven init YOUR_PLAYHAVEN_ANDROID_TOKEN", started);
 	}
